@@ -1,0 +1,1 @@
+<%@ Application Inherits="EHRForce.MvcApplication" Language="C#" %>

@@ -1,0 +1,10 @@
+namespace EHRForce.Models {
+	public class PatientFormViewModel {
+
+		public Patient Patient { get; private set; }
+
+		public PatientFormViewModel(Patient patient) {
+			Patient = patient;
+		}
+	}
+}
