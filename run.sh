@@ -47,11 +47,11 @@ pids="$pids $!"
 trap 'kill $pids 2>/dev/null; rm -rf "$run"' EXIT
 
 # The first request compiles the views.
-for i in $(seq 120); do
-    curl -sf -o /dev/null http://127.0.0.1:8080/ && break
+tries=0
+until curl -sf -o /dev/null http://127.0.0.1:8080/; do
+    [ $((tries += 1)) -lt 120 ] || { echo "the site does not answer"; exit 1; }
     sleep 1
 done
-curl -sf -o /dev/null http://127.0.0.1:8080/ || { echo "the site does not answer"; exit 1; }
 echo "EHRForce answers on http://127.0.0.1:8080/"
 
 if [ "$mode" = test ]; then
