@@ -119,6 +119,9 @@ namespace EHRForce.Tests {
             var invalid = Send("/Patients/Edit/" + id, "LastName=&FirstName=Joan&ChartNumber=C1");
             Assert.Equal(200, invalid.Status);
             Assert.Contains("Last Name is Required", invalid.Body);
+
+            var signedOut = new SiteTests().Send("/Patients/Edit/" + id, "LastName=Changed&FirstName=Joan&ChartNumber=C1");
+            Assert.StartsWith("/Account/LogOn?ReturnUrl=", signedOut.Location);
             Assert.Contains(lastName, Send("/Patients/Details/" + id, null).Body);
         }
 
@@ -129,6 +132,8 @@ namespace EHRForce.Tests {
             var lastName = Unique();
             int id = Create(lastName);
 
+            var signedOut = new SiteTests().Send("/Patients/Delete/" + id, "confirmButton=Delete");
+            Assert.StartsWith("/Account/LogOn?ReturnUrl=", signedOut.Location);
             Assert.Contains(lastName, Send("/Patients/Delete/" + id, null).Body);
             Assert.Contains("Patient Deleted", Send("/Patients/Delete/" + id, "confirmButton=Delete").Body);
             Assert.Contains("Patient Not Found", Send("/Patients/Details/" + id, null).Body);

@@ -28,16 +28,23 @@ namespace EHRForce.Controllers {
 
         //
         // GET: /Patient/Edit/5
+        [Authorize()]
         public ActionResult Edit(int id) {
             var patient = patientRepository.GetPatient(id);
+            if (patient == null)
+                return View("NotFound");
+
             return View(new PatientFormViewModel(patient));
         }
 
         //
         // POST: /Patient/Edit/5
-        [AcceptVerbs(HttpVerbs.Post)]
+        [AcceptVerbs(HttpVerbs.Post), Authorize()]
         public ActionResult Edit(int id, FormCollection formValues) {
             var patient = patientRepository.GetPatient(id);
+            if (patient == null)
+                return View("NotFound");
+
             try
             {
                 UpdateModel(patient);
@@ -47,6 +54,8 @@ namespace EHRForce.Controllers {
             catch
             {
                 ModelState.AddRuleViolations(patient.GetRuleViolations());
+                if (ModelState.IsValid)
+                    throw;
                 return View(new PatientFormViewModel(patient));
             }
         }
@@ -82,6 +91,8 @@ namespace EHRForce.Controllers {
                 catch
                 {
                     ModelState.AddRuleViolations(patient.GetRuleViolations());
+                    if (ModelState.IsValid)
+                        throw;
                 }
             }
             return View(new PatientFormViewModel(patient));
@@ -90,6 +101,7 @@ namespace EHRForce.Controllers {
         //
         // GET: /Patient/Delete/5
 
+        [Authorize()]
         public ActionResult Delete(int id) {
             var patient = patientRepository.GetPatient(id);
 
@@ -102,7 +114,7 @@ namespace EHRForce.Controllers {
         //
         // POST: /Patient/Delete/5
 
-        [AcceptVerbs(HttpVerbs.Post)]
+        [AcceptVerbs(HttpVerbs.Post), Authorize()]
         public ActionResult Delete(int id, string confirmButton) {
             var patient = patientRepository.GetPatient(id);
 
